@@ -25,7 +25,7 @@ namespace StokYonetimi.Tests
         public UrunListeTestleri()
         {
             SqlCalistir(@"INSERT INTO Urunler (UrunAdi, Barkod, Fiyat, StokMiktari, KategoriID) VALUES
-                ('Silgi', NULL, 3, 0, 4), ('Kalem', '8690001', 12.5, 10, 4), ('Pil', '8690002', 40, 3, 1)");
+                ('Silgi', NULL, 2.5, 0, 4), ('Kalem', '8690001', 12.5, 10, 4), ('Pil', '8690002', 40, 3, 1)");
         }
 
         [Fact]
@@ -99,27 +99,28 @@ namespace StokYonetimi.Tests
                 Izgara(f).ClearSelection();
                 Tikla(f, "btnDuzenle");
 
-                Sec(f, "Kalem");
+                Sec(f, "Silgi");
                 Tikla(f, "btnDuzenle");
-                DataGridViewRow guncel = Satir(f, "Kurşun Kalem");
+                DataGridViewRow guncel = Satir(f, "Beyaz Silgi");
                 Assert.Equal("2", guncel.Cells["Stok"].Value.ToString());
                 Assert.Equal("Elektronik", guncel.Cells["Kategori"].Value);
             }, s => s.Mesaj().Form<UrunGuncelleFormu>(g =>
             {
                 ComboBox kategori = Al<ComboBox>(g, "cmbKategori");
-                Assert.Equal("Kalem", Al<TextBox>(g, "txtUrunAdi").Text);
-                Assert.Equal("8690001", Al<TextBox>(g, "txtBarkod").Text);
-                Assert.Equal(12.5m, decimal.Parse(Al<TextBox>(g, "txtFiyat").Text));
-                Assert.Equal("10", Al<TextBox>(g, "txtStokMiktari").Text);
+                Assert.Equal("Silgi", Al<TextBox>(g, "txtUrunAdi").Text);
+                Assert.Equal("", Al<TextBox>(g, "txtBarkod").Text);
+                Assert.Equal(2.5m, decimal.Parse(Al<TextBox>(g, "txtFiyat").Text));
+                Assert.Equal("0", Al<TextBox>(g, "txtStokMiktari").Text);
                 Assert.Equal("Kırtasiye", kategori.SelectedItem.ToString());
 
-                Al<TextBox>(g, "txtUrunAdi").Text = "Kurşun Kalem";
+                Al<TextBox>(g, "txtUrunAdi").Text = "Beyaz Silgi";
                 Al<TextBox>(g, "txtStokMiktari").Text = "2";
                 kategori.SelectedIndex = kategori.FindStringExact("Elektronik");
                 Tikla(g, "btnGuncelle");
             }).Mesaj()));
 
             Assert.Equal(new[] { "Lütfen düzenlemek istediğiniz ürünü seçin!", "✅ Ürün başarıyla güncellendi!" }, mesajlar);
+            Assert.Equal(DBNull.Value, Tablo("SELECT Barkod FROM Urunler WHERE UrunAdi = 'Beyaz Silgi'").Rows[0][0]);
         }
 
         [Fact]
