@@ -27,18 +27,22 @@ namespace StokYonetimi.Tests
             Directory.Delete(Klasor, true);
         }
 
-        protected static void UI(Action govde)
+        protected static void UI(Action govde) => UI(() => { govde(); return 0; });
+
+        protected static T UI<T>(Func<T> govde)
         {
+            T sonuc = default;
             Exception hata = null;
             Thread thread = new Thread(() =>
             {
-                try { govde(); }
+                try { sonuc = govde(); }
                 catch (Exception ex) { hata = ex; }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
             if (hata != null) ExceptionDispatchInfo.Capture(hata).Throw();
+            return sonuc;
         }
 
         // Ana Sayfa'yı açıp düğmesine basar; açılan T formunda eylemi çalıştırıp formu kapatır

@@ -24,8 +24,7 @@ namespace StokYonetimi.Tests
         [Fact]
         public void Ekle_KategorileriListeler_KaydederVeFormuTemizler()
         {
-            List<string> mesajlar = null;
-            UI(() => mesajlar = EkleFormuyla(f =>
+            List<string> mesajlar = UI(() => EkleFormuyla(f =>
             {
                 Assert.Equal(new[] { "Elektronik", "Giyim", "Gıda", "Kırtasiye", "Temizlik" },
                     Al<ComboBox>(f, "cmbKategori").Items.Cast<object>().Select(k => k.ToString()).OrderBy(k => k, StringComparer.Ordinal));
@@ -38,8 +37,8 @@ namespace StokYonetimi.Tests
             Assert.Equal(new[] { "✅ Ürün başarıyla eklendi!" }, mesajlar);
             DataRow urun = Tablo(@"SELECT u.UrunAdi, u.Barkod, u.Fiyat, u.StokMiktari, k.KategoriAdi
                 FROM Urunler u JOIN Kategoriler k ON u.KategoriID = k.KategoriID").Rows.Cast<DataRow>().Single();
-            Assert.Equal(new object[] { "Kalem", DBNull.Value, 40m, 3, "Kırtasiye" },
-                urun.ItemArray.Select(d => d is long or int ? Convert.ToInt32(d) : d is double x ? (object)(decimal)x : d));
+            Assert.Equal("Kalem||40|3|Kırtasiye", string.Join("|", urun.ItemArray));
+            Assert.Equal(DBNull.Value, urun["Barkod"]);
         }
 
         [Fact]
@@ -54,8 +53,7 @@ namespace StokYonetimi.Tests
                 ("Su", "5", "-1", "Gıda", "Geçerli bir stok miktarı girin!"),
                 ("Su", "5", "1", null, "Lütfen bir kategori seçin!")
             };
-            List<string> mesajlar = null;
-            UI(() => mesajlar = EkleFormuyla(f =>
+            List<string> mesajlar = UI(() => EkleFormuyla(f =>
             {
                 foreach (var d in durumlar)
                 {
@@ -72,8 +70,7 @@ namespace StokYonetimi.Tests
         public void Ekle_KayitliBarkodReddedilir()
         {
             SqlCalistir("INSERT INTO Urunler (UrunAdi, Barkod, Fiyat, StokMiktari, KategoriID) VALUES ('Pil', '8690002', 40, 3, 1)");
-            List<string> mesajlar = null;
-            UI(() => mesajlar = EkleFormuyla(f =>
+            List<string> mesajlar = UI(() => EkleFormuyla(f =>
             {
                 Doldur(f, "Kalem", "8690002", "5", "1", "Kırtasiye");
                 Tikla(f, "btnKaydet");

@@ -66,8 +66,7 @@ namespace StokYonetimi.Tests
         [Fact]
         public void Sil_SecimYoksaUyarir_HayirKorur_EvetSiler()
         {
-            List<string> mesajlar = null;
-            UI(() => mesajlar = ListeyleCalis(f =>
+            List<string> mesajlar = UI(() => ListeyleCalis(f =>
             {
                 Izgara(f).ClearSelection();
                 Tikla(f, "btnSil");
@@ -93,8 +92,7 @@ namespace StokYonetimi.Tests
         [Fact]
         public void Duzenle_SecimYoksaUyarir_SeciliUrunuDoldururVeGunceller()
         {
-            List<string> mesajlar = null;
-            UI(() => mesajlar = ListeyleCalis(f =>
+            List<string> mesajlar = UI(() => ListeyleCalis(f =>
             {
                 Izgara(f).ClearSelection();
                 Tikla(f, "btnDuzenle");
@@ -126,8 +124,7 @@ namespace StokYonetimi.Tests
         [Fact]
         public void Guncelle_GecersizAlanlarVeBaskaUrununBarkoduKaydedilmez()
         {
-            List<string> mesajlar = null;
-            UI(() => mesajlar = ListeyleCalis(f =>
+            List<string> mesajlar = UI(() => ListeyleCalis(f =>
             {
                 Sec(f, "Kalem");
                 Tikla(f, "btnDuzenle");
